@@ -14,6 +14,16 @@ public class AdMobController : MonoBehaviour
         _widthInCm = _widthInInches*2.54f;
     }
 
+    private void Start()
+    {
+        NetworkDeviceConfig.GetInstance().OnAdsWereDisabled += Hide;
+        if (NetworkDeviceConfig.GetInstance().DisplayAds && CanShowBanner())
+        {
+            Load(AdMobBannerType.SmartBanner);
+            Show();
+        }
+    }
+
     public void Load(AdMobBannerType _type)
     {
         Debug.Log("_widthInCm - " + _widthInCm + ", _widthInInches - " + _widthInInches);

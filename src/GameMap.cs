@@ -48,7 +48,7 @@ public class GameMap : MonoBehaviour
         {
             // The flag is cleared before the next load, so Next stays hidden until something sets
             // it again.
-            canGoToNextLevel = false;
+            InGameButtonsController.canGoToNextLevel = false;
             LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel +1, 10);
         }
 	}
@@ -57,7 +57,7 @@ public class GameMap : MonoBehaviour
 	{
         _restartButton.Draw();
         // Next is shown only when a following scene index exists in the build.
-        if (canGoToNextLevel && LevelHandler.getHandler().currentLevel + 1 < Application.levelCount)
+        if (InGameButtonsController.canGoToNextLevel && LevelHandler.getHandler().currentLevel + 1 < Application.levelCount)
         {
             _nextButton.Draw();    
         }

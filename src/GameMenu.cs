@@ -49,9 +49,33 @@ public class GameMenu : MonoBehaviour
 	
 	private void Update ()
 	{
+		PlayerProperties properties = MonoSingletonPersistent<PlayerProperties>.GetInstance();
+		if (_restartButton.Clicked())
+			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, 10);
+		if ((properties.SoundOn ? _soundOnButton : _soundOffButton).Clicked())
+			properties.SoundOn = !properties.SoundOn;
+		if (_menuButton.Clicked())
+			LevelHandler.getHandler().loadLevel(LevelHandler.MENU, 10);
+		if (_nextButton.Clicked())
+			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel + 1, 10);
 	}
 	
 	void OnGUI()
 	{
+		_restartButton.Draw();
+		(MonoSingletonPersistent<PlayerProperties>.GetInstance().SoundOn ? _soundOnButton : _soundOffButton).Draw();
+		_menuButton.Draw();
+		if (InGameButtonsController.canGoToNextLevel && LevelHandler.getHandler().currentLevel + 1 < Application.levelCount)
+			_nextButton.Draw();
+		_star.Draw();
+		_score.SetText("" + CustomMouseManager.clickAmount);
+		_score.Draw();
+
+		Vector2 _screenSize = new Vector2 (Screen.width, Screen.height);
+		if (_initScreenSize != _screenSize)
+		{
+			_initScreenSize = _screenSize;
+			_layout.Resize();
+		}
 	}
 }

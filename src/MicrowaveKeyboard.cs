@@ -17,6 +17,7 @@ public class MicrowaveKeyboard : MonoBehaviour
 	GUIRectButton _moreButton;
 	GUIScaledText _text;
 	GUISlider _slider;
+	ClickableObject _co;
 	
 	Vector2 _initScreenSize;
 	Vector2 _pos;
@@ -67,6 +68,7 @@ public class MicrowaveKeyboard : MonoBehaviour
 		_text.SetText("");
 		_text.SetColor(Color.green);
 		_text.SetSize(120);
+		_co = new ClickableObject(gameObject);
     }
 	
 	void OnDrawGizmos()
@@ -80,6 +82,11 @@ public class MicrowaveKeyboard : MonoBehaviour
 		if( MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible)
 		{
 			opened = false;
+		}
+		// A click on the microwave itself opens the keypad.
+		else if ( Input.GetMouseButtonUp(0) && _co.hoverTest() )
+		{
+			opened = true;
 		}
 		
 		if ( opened == true )

@@ -22,6 +22,9 @@ public class SceneController : MonoSingletonPersistent<SceneController>
 
 	void Update()
 	{
+		// A tap in the intro leads on to the menu.
+		if (Application.loadedLevel == 37 && Input.GetMouseButtonDown(0))
+			Application.LoadLevel(LevelHandler.MENU);
 	}
 	
 	

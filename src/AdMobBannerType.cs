@@ -1,0 +1,11 @@
+/// <summary>
+/// The banner kinds; the ad plug-in takes them as a number.
+/// </summary>
+public enum AdMobBannerType
+{
+	Banner,
+	MediumRectangle,
+	FullBanner,
+	Leaderboard,
+	SmartBanner
+}

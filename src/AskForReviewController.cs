@@ -1,0 +1,7 @@
+/// <summary>
+/// Counts the levels finished in this run.
+/// </summary>
+public class AskForReviewController : MonoSingletonPersistent<AskForReviewController>
+{
+	public int finishedLevels;
+}

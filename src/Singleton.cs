@@ -1,0 +1,16 @@
+/// <summary>
+/// One plain instance of T, made on first use.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+	private static T _instance;
+
+	public static T GetInstance()
+	{
+		if (_instance == null)
+		{
+			_instance = new T();
+		}
+		return _instance;
+	}
+}

@@ -7,7 +7,6 @@ using UnityEngine;
 public class GUIRectButton : GUISprite
 {
 	private readonly bool _hoverEffect;
-	private int _drawnFrame = -2;
 
 	public GUIRectButton(string _texturePath, Vector2 _offset, GUISpriteAnchor _anchor, bool _doubleButton, bool _hoverEffect = false)
 		: base(_texturePath, _offset, _doubleButton, _anchor)
@@ -18,17 +17,16 @@ public class GUIRectButton : GUISprite
 	}
 
 	/// <summary>
-	/// True in the frame the mouse comes up over the button, while it is shown.
+	/// True in the frame the mouse comes up over the button.
 	/// </summary>
 	public bool Clicked()
 	{
 		Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-		return Time.frameCount - _drawnFrame <= 1 && Input.GetMouseButtonUp(0) && ScaledRect().Contains(mouse);
+		return Input.GetMouseButtonUp(0) && ScaledRect().Contains(mouse);
 	}
 
 	public override void Draw(Color _c)
 	{
-		_drawnFrame = Time.frameCount;
 		Rect rect = _rect;
 		_rect = ScaledRect();
 		base.Draw(_c);

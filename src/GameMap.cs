@@ -44,7 +44,7 @@ public class GameMap : MonoBehaviour
         {
             LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, 10);
         }
-        if (_nextButton.Clicked())
+        if (InGameButtonsController.canGoToNextLevel && _nextButton.Clicked())
         {
             // The flag is cleared before the next load, so Next stays hidden until something sets
             // it again.

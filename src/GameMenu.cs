@@ -56,16 +56,24 @@ public class GameMenu : MonoBehaviour
 			properties.SoundOn = !properties.SoundOn;
 		if (_menuButton.Clicked())
 			LevelHandler.getHandler().loadLevel(LevelHandler.MENU, 10);
-		if (_nextButton.Clicked())
+		if (NextShown() && _nextButton.Clicked())
 			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel + 1, 10);
 	}
 	
+	/// <summary>
+	/// Next is shown once the level is done, while a next scene exists.
+	/// </summary>
+	private bool NextShown()
+	{
+		return InGameButtonsController.canGoToNextLevel && LevelHandler.getHandler().currentLevel + 1 < Application.levelCount;
+	}
+
 	void OnGUI()
 	{
 		_restartButton.Draw();
 		(MonoSingletonPersistent<PlayerProperties>.GetInstance().SoundOn ? _soundOnButton : _soundOffButton).Draw();
 		_menuButton.Draw();
-		if (InGameButtonsController.canGoToNextLevel && LevelHandler.getHandler().currentLevel + 1 < Application.levelCount)
+		if (NextShown())
 			_nextButton.Draw();
 		_star.Draw();
 		_score.SetText("" + CustomMouseManager.clickAmount);

@@ -66,7 +66,7 @@ public abstract class GameTest
 			Host.Step();
 			Thread.Sleep(5);
 		}
-		Assert.True(done());
+		Assert.True(done(), string.Join("\n", Host.log));
 	}
 
 	/// <summary>A web proxy on this machine that answers every request with the body.</summary>
@@ -75,14 +75,17 @@ public abstract class GameTest
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-		Task.Run(() =>
+		Task.Run(async () =>
 		{
-			using (TcpClient client = listener.AcceptTcpClient())
+			using (TcpClient client = await listener.AcceptTcpClientAsync())
 			using (NetworkStream stream = client.GetStream())
 			{
-				stream.Read(new byte[4096], 0, 4096);
+				string request = "";
+				byte[] buffer = new byte[4096];
+				while (!request.Contains("\r\n\r\n"))
+					request += Encoding.ASCII.GetString(buffer, 0, await stream.ReadAsync(buffer, 0, buffer.Length));
 				byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-				stream.Write(reply, 0, reply.Length);
+				await stream.WriteAsync(reply, 0, reply.Length);
 			}
 			listener.Stop();
 		});

@@ -202,9 +202,10 @@ namespace UnityEngine
 		/// yielded WWW holds it until the download is done.</summary>
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Host.coroutines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(this, routine));
+			KeyValuePair<MonoBehaviour, IEnumerator> running = new KeyValuePair<MonoBehaviour, IEnumerator>(this, routine);
+			Host.coroutines.Add(running);
 			if (!routine.MoveNext())
-				Host.coroutines.RemoveAt(Host.coroutines.Count - 1);
+				Host.coroutines.Remove(running);
 		}
 
 		internal override Component Clone()

@@ -13,7 +13,7 @@ public class GUIScaledText
 	private GUISpriteAnchor _anchor;
 	private GUIStyle _style = new GUIStyle();
 
-	public GUIScaledText(Vector2 _offset, string _fontPath, int _size, string _text, Color _color, GUISpriteAnchor _anchor = GUISpriteAnchor.UpperLeft)
+	public GUIScaledText(Vector2 _offset, string _fontPath, int _size, string _text, Color _color, GUISpriteAnchor _anchor = GUISpriteAnchor.MiddleCenter)
 	{
 		this._offset = _offset;
 		this._size = _size;

@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Finished while the level data reqName equals reqValue.
 /// </summary>
-public class PalleteManager : UnityEngine.MonoBehaviour
+public class PalleteManager : MonoBehaviour
 {
 	public string reqName;
 	public int reqValue;

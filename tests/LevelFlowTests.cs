@@ -121,6 +121,7 @@ public class LevelFlowTests : GameTest
 		CustomMouseManager.clickAmount = 6;
 		Host.Step();
 		Assert.Equal(new[] { "restart", "sound-on", "menu", "star", "6" }, Drawn());
+		Assert.True(Host.drawn[3].rect.Contains(new Vector2(Host.drawn[4].rect.x, Host.drawn[4].rect.y)), "the tap count is drawn on the star");
 		Tap(1664, 128);
 		Assert.False(MonoSingletonPersistent<PlayerProperties>.GetInstance().SoundOn);
 		Assert.Contains("sound-off", Drawn());

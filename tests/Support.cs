@@ -22,6 +22,7 @@ public abstract class GameTest
 
 	protected GameTest()
 	{
+		_listener?.Stop();
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 		Host.Reset();
 		InAppPurchaseManager.Forget();
@@ -69,25 +70,34 @@ public abstract class GameTest
 		Assert.True(done(), string.Join("\n", Host.log));
 	}
 
-	/// <summary>A web proxy on this machine that answers every request with the body.</summary>
+	private static TcpListener _listener;
+
+	/// <summary>A web proxy on this machine that answers every request with the body, until the next test.</summary>
 	protected static void Serve(string body)
 	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		_listener?.Stop();
+		TcpListener listener = _listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
 		Task.Run(async () =>
 		{
-			using (TcpClient client = await listener.AcceptTcpClientAsync())
-			using (NetworkStream stream = client.GetStream())
-			{
-				string request = "";
-				byte[] buffer = new byte[4096];
-				while (!request.Contains("\r\n\r\n"))
-					request += Encoding.ASCII.GetString(buffer, 0, await stream.ReadAsync(buffer, 0, buffer.Length));
-				byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-				await stream.WriteAsync(reply, 0, reply.Length);
-			}
-			listener.Stop();
+			while (true)
+				_ = Answer(await listener.AcceptTcpClientAsync(), body);
 		});
+	}
+
+	private static async Task Answer(TcpClient client, string body)
+	{
+		using (client)
+		using (NetworkStream stream = client.GetStream())
+		{
+			string request = "";
+			byte[] buffer = new byte[4096];
+			int read;
+			while (!request.Contains("\r\n\r\n") && (read = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
+				request += Encoding.ASCII.GetString(buffer, 0, read);
+			byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
+			await stream.WriteAsync(reply, 0, reply.Length);
+		}
 	}
 }

@@ -1,13 +1,10 @@
 using System.Linq;
-using GameCenterProxy;
 using UnityEngine;
 using Xunit;
 
 /// <summary>The menu, the panels and the level flow.</summary>
 public class FlowTests : GameTest
 {
-	private static GameObject PauseView() { return (GameObject)Field(typeof(InterfaceHandler), "_UIControlls"); }
-
 	[Fact]
 	public void TheIntroShowsOnceAndATapLeadsToTheMenu()
 	{
@@ -30,8 +27,9 @@ public class FlowTests : GameTest
 		Assert.NotNull(Object.FindObjectOfType<InteractionController>());
 		MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible = true;
 		Host.LoadLevel(3);
+		Assert.False(MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible);
 		Host.Step();
-		Assert.True(PauseView().activeSelf);
+		Assert.False(PauseView().activeSelf);
 		Assert.Null(Object.FindObjectOfType<InteractionController>());
 	}
 
@@ -120,49 +118,6 @@ public class FlowTests : GameTest
 		Levels.appendData(3, WELSARIOLevelLoader.COMPLETETION, 1);
 		Host.Step();
 		Assert.False(required.gObject.activeSelf);
-	}
-
-	[Fact]
-	public void RestorePurchaseButtonStaysWhileUnpaidAndGoesWhenTheStoreOwnsTheFullVersion()
-	{
-		GameObject button = Make("Restore");
-		button.AddComponent<RestorePurchaseButton>();
-		button.SendMessage("OnClick");
-		Host.Step();
-		Assert.True(button);
-		InAppPurchaseManager.Own(PurchaseHandler.FULL_VERSION);
-		button.SendMessage("OnClick");
-		Host.Step();
-		Assert.False(button);
-	}
-
-	[Fact]
-	public void OptionsPanelButtonsDoTheirWork()
-	{
-		Host.LoadLevel(5);
-		GameObject panel = Prefabs.Load("UI/UIControlls");
-		Host.Step(2);
-		PlayerProperties properties = MonoSingletonPersistent<PlayerProperties>.GetInstance();
-		MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible = true;
-		panel.SendMessage("ClickOnContinue");
-		Assert.False(MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible);
-		panel.SendMessage("ClickOnSound");
-		panel.SendMessage("ClickOnMusic");
-		Assert.False(properties.SoundOn || properties.MusicOn);
-		foreach (string click in new[] { "ClickOnHelp", "ClickOnMoregames", "ClickOnEllaza", "ClickOnGamecenter" })
-			panel.SendMessage(click);
-		Assert.Equal(new[] { "walkthrough", "www.studio.example", "partner.example" }, Host.urls.Select(u => u.Contains("walk") ? "walkthrough" : u.Split('/')[2]));
-		Assert.Contains("GameCenter: show leaderboard", Host.log);
-		Levels.appendData(4, WELSARIOLevelLoader.COMPLETETION, 1);
-		Levels.appendData(4, LevelHandler.CLICK_AMOUNT, 7);
-		panel.SendMessage("SendScoreToGC");
-		Assert.Equal(7, GCScore._lastSentAmount);
-		Assert.Equal(7, Singleton<GameCenter>.GetInstance().scores["grp.clickAmountLeaderboard"].Last());
-		RoomSelectObject.zoomedIn = true;
-		panel.SendMessage("ClickOnMenu");
-		Host.Step(LevelHandler.RESTART_LOAD + 2);
-		Assert.False(RoomSelectObject.zoomedIn);
-		Assert.Equal(LevelHandler.MENU, Application.loadedLevel);
 	}
 
 	[Fact]

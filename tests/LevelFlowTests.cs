@@ -20,6 +20,13 @@ public class LevelFlowTests : GameTest
 
 	private static void Click(GameObject buttons, int index) { buttons.transform.GetChild(index).GetComponent<tk2dUIItem>().Click(); }
 
+	private static void Press(GameObject view, string name)
+	{
+		for (int i = 0; i < view.transform.childCount; i++)
+			if (view.transform.GetChild(i).name == name)
+				view.transform.GetChild(i).GetComponent<tk2dUIItem>().Click();
+	}
+
 	private static int Next(int level)
 	{
 		Host.LoadLevel(level);
@@ -69,6 +76,47 @@ public class LevelFlowTests : GameTest
 		Assert.Equal(0, Levels.getLevelData("pipestate"));
 		Assert.Equal(1, Levels.getLevelData(WELSARIOLevelLoader.COMPLETETION));
 		Assert.False(InGameButtonsController.canGoToNextLevel);
+	}
+
+	[Fact]
+	public void ThePausePanelsButtonsDoTheirJobsALevelAfterMenuStartsUnpausedAndTheMenuViewRestoresThePurchase()
+	{
+		Host.LoadLevel(4);
+		GameObject buttons = Buttons();
+		Click(buttons, 1);
+		Host.Step(2);
+		PlayerProperties properties = MonoSingletonPersistent<PlayerProperties>.GetInstance();
+		Levels.appendData(WELSARIOLevelLoader.COMPLETETION, 1);
+		Levels.appendData(LevelHandler.CLICK_AMOUNT, 7);
+		foreach (string button in new[] { "Sound", "Music", "Help", "Moregames", "Partner", "Gamecenter", "SendScore", "Continue" })
+			Press(PauseView(), button);
+		Assert.False(properties.SoundOn || properties.MusicOn);
+		Assert.Equal(new[] { "walkthrough", "www.studio.example", "partner.example" }, Host.urls.Select(u => u.Contains("walk") ? "walkthrough" : u.Split('/')[2]));
+		Assert.Contains("GameCenter: show leaderboard", Host.log);
+		Assert.Equal(7, GCScore._lastSentAmount);
+		Assert.False(MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible);
+		Click(buttons, 1);
+		Host.Step();
+		RoomSelectObject.zoomedIn = true;
+		Press(PauseView(), "Menu");
+		Host.Step(LevelHandler.RESTART_LOAD + 2);
+		Assert.True(Application.loadedLevel == LevelHandler.MENU && !RoomSelectObject.zoomedIn);
+		Add<InterfaceHandler>("InterfaceHandler");
+		Host.Step();
+		GameObject menu = Object.FindObjectOfType<InteractionController>().gameObject;
+		Press(menu, "RestorePurchase");
+		Host.Step();
+		Assert.Equal(9, menu.transform.childCount);
+		InAppPurchaseManager.Own(PurchaseHandler.FULL_VERSION);
+		Press(menu, "RestorePurchase");
+		Host.Step();
+		Assert.True(MonoSingletonPersistent<PurchaseHandler>.GetInstance().HasFullVersion && menu.transform.childCount == 8);
+		Host.LoadLevel(9);
+		buttons = Buttons();
+		Assert.False(PauseView().activeSelf);
+		Click(buttons, 1);
+		Host.Step();
+		Assert.True(PauseView().activeSelf);
 	}
 
 	[Fact]

@@ -59,6 +59,9 @@ public abstract class GameTest
 		return type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).GetValue(target is Type ? null : target);
 	}
 
+	/// <summary>The pause panel that InterfaceHandler loaded.</summary>
+	protected static GameObject PauseView() { return (GameObject)Field(typeof(InterfaceHandler), "_UIControlls"); }
+
 	/// <summary>Steps frames (giving web requests time) until the condition holds.</summary>
 	protected static void StepUntil(Func<bool> done)
 	{

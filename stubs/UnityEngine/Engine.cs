@@ -138,7 +138,8 @@ namespace UnityEngine
 
 		private static int BigEndian(byte[] b, int at) { return b[at] << 24 | b[at + 1] << 16 | b[at + 2] << 8 | b[at + 3]; }
 
-		/// <summary>One line an object, "Name: Component Component...": the root, then its children.</summary>
+		/// <summary>One line an object, "Name: Component field=value Component...": the root, then its
+		/// children; a field=value sets a string field of the component before it.</summary>
 		private static GameObject Prefab(string[] lines)
 		{
 			GameObject root = null;
@@ -146,8 +147,15 @@ namespace UnityEngine
 			{
 				string[] parts = line.Split(':');
 				GameObject go = new GameObject(parts[0].Trim(), true);
-				foreach (string typeName in parts[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-					go.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName) ?? a.GetType("UnityEngine." + typeName)).First(t => t != null));
+				Component last = null;
+				foreach (string word in parts[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					string[] field = word.Split('=');
+					if (field.Length == 2)
+						last.GetType().GetField(field[0]).SetValue(last, field[1]);
+					else
+						last = go.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(word) ?? a.GetType("UnityEngine." + word)).First(t => t != null));
+				}
 				if (root == null)
 					root = go;
 				else

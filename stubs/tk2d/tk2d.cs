@@ -64,15 +64,14 @@ public class tk2dSpriteAnimator : MonoBehaviour
 }
 
 /// <summary>A clickable UI item. The host calls Click: the item sends its message (with itself as the
-/// argument) to its target, by default its parent object.</summary>
+/// argument) to its own object and each parent above it, as SendMessageUpwards does.</summary>
 public class tk2dUIItem : MonoBehaviour
 {
-	public GameObject target;
 	public string method = "Clicked";
 
 	public void Click()
 	{
-		GameObject to = target != null ? target : transform.parent != null ? transform.parent.gameObject : gameObject;
-		to.SendMessage(method, this);
+		for (Transform to = transform; to != null; to = to.parent)
+			to.gameObject.SendMessage(method, this);
 	}
 }

@@ -52,7 +52,8 @@ public static class Program
 		Console.WriteLine("> " + text);
 	}
 
-	private static T Find<T>(string name) where T : Component
+	/// <summary>The live component on the active object of that name.</summary>
+	public static T Find<T>(string name) where T : Component
 	{
 		return UnityEngine.Object.FindObjectsOfType<T>().First(c => c.name == name);
 	}

@@ -20,13 +20,6 @@ public class LevelFlowTests : GameTest
 
 	private static void Click(GameObject buttons, int index) { buttons.transform.GetChild(index).GetComponent<tk2dUIItem>().Click(); }
 
-	private static void Press(GameObject view, string name)
-	{
-		for (int i = 0; i < view.transform.childCount; i++)
-			if (view.transform.GetChild(i).name == name)
-				view.transform.GetChild(i).GetComponent<tk2dUIItem>().Click();
-	}
-
 	private static int Next(int level)
 	{
 		Host.LoadLevel(level);
@@ -89,7 +82,7 @@ public class LevelFlowTests : GameTest
 		Levels.appendData(WELSARIOLevelLoader.COMPLETETION, 1);
 		Levels.appendData(LevelHandler.CLICK_AMOUNT, 7);
 		foreach (string button in new[] { "Sound", "Music", "Help", "Moregames", "Partner", "Gamecenter", "SendScore", "Continue" })
-			Press(PauseView(), button);
+			Program.Find<tk2dUIItem>(button).Click();
 		Assert.False(properties.SoundOn || properties.MusicOn);
 		Assert.Equal(new[] { "walkthrough", "www.studio.example", "partner.example" }, Host.urls.Select(u => u.Contains("walk") ? "walkthrough" : u.Split('/')[2]));
 		Assert.Contains("GameCenter: show leaderboard", Host.log);
@@ -98,17 +91,17 @@ public class LevelFlowTests : GameTest
 		Click(buttons, 1);
 		Host.Step();
 		RoomSelectObject.zoomedIn = true;
-		Press(PauseView(), "Menu");
+		Program.Find<tk2dUIItem>("Menu").Click();
 		Host.Step(LevelHandler.RESTART_LOAD + 2);
 		Assert.True(Application.loadedLevel == LevelHandler.MENU && !RoomSelectObject.zoomedIn);
 		Add<InterfaceHandler>("InterfaceHandler");
 		Host.Step();
 		GameObject menu = Object.FindObjectOfType<InteractionController>().gameObject;
-		Press(menu, "RestorePurchase");
+		Program.Find<tk2dUIItem>("RestorePurchase").Click();
 		Host.Step();
 		Assert.Equal(9, menu.transform.childCount);
 		InAppPurchaseManager.Own(PurchaseHandler.FULL_VERSION);
-		Press(menu, "RestorePurchase");
+		Program.Find<tk2dUIItem>("RestorePurchase").Click();
 		Host.Step();
 		Assert.True(MonoSingletonPersistent<PurchaseHandler>.GetInstance().HasFullVersion && menu.transform.childCount == 8);
 		Host.LoadLevel(9);

@@ -27,7 +27,7 @@ public class MapTests : GameTest
 		Assert.InRange(camera.orthographicSize, 383, 385);
 		Assert.InRange(GameObject.FindObjectOfType<LevelButtonsController>().transform.localPosition.x, 1800, 1810);
 		Assert.False(hide._object.activeSelf);
-		System.Array.Find(GameObject.FindObjectsOfType<tk2dUIItem>(), item => item.name == "return").Click();
+		Program.Find<tk2dUIItem>("return").Click();
 		Host.Step(80);
 		Assert.Equal(-1, LevelMap.roomPtr);
 		Assert.False(RoomSelectObject.zoomedIn);

@@ -19,7 +19,7 @@ public class AutoLocalizeTextMesh : MonoBehaviour
 		
 		if (text == null)
 		{
-			Debug.LogError("LOCALIZATION Error !!! GO: " + gameObject.transform.parent.parent + ".");
+			Debug.LogError("LOCALIZATION Error !!! GO: " + (gameObject.transform.parent != null ? gameObject.transform.parent.parent : null) + ".");
 			_text.text = "missing localization for " + _text.text;
 			// maxChars grows so the whole fallback message fits in the mesh.
 			_text.maxChars = _text.text.Length;

@@ -57,12 +57,12 @@ public class GUISlider : GUISprite
             _compOffset.y -= _component.unscaledSize.y + _padding;
         }
         
-        // Width counts only the first _numItems - 1 items, while the height grows once per
-        // completed row, so a partial last row adds no height.
-        if(_id < _numItems)
+        // Width counts the items of the first row, and the height grows with the first item of each
+        // row, so a partial last row is covered too.
+        if(_id <= _numItems)
             _compSize.x += _component.size.x + _padding; 
 
-        if(_id % _numItems == 0)
+        if((_id - 1) % _numItems == 0)
             _compSize.y += _component.size.y + _padding;
        
         _component.Resize();
@@ -131,10 +131,10 @@ public class GUISlider : GUISprite
             if (c == null)
                 continue;
             _i++;
-            if(_i < _numItems)
+            if(_i <= _numItems)
                 _compSize.x += c.size.x + _padding;
 
-            if (_i % _numItems == 0)
+            if ((_i - 1) % _numItems == 0)
                 _compSize.y += c.size.y + _padding;
         }
     }

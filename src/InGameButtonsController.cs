@@ -21,7 +21,7 @@ public class InGameButtonsController : MonoBehaviour
 
     }
     
-    void FixedUpdate()
+    void Update()
     {
         if ( canGoToNextLevel && !animPlayed)
         {

@@ -2,13 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// Drop-down level picker. A toggle fades in up to five level buttons, which load scene roomPtr +
-/// index.
+/// index, or with no room selected the level on their label.
 /// </summary>
 public class LevelMap : MonoBehaviour
 {
     /// <summary>
-    /// Base scene index for the buttons. Button i loads roomPtr + i, so with -1 the first button
-    /// loads scene -1 + 0.
+    /// Base scene index for the buttons. Button i loads roomPtr + i; with -1 (no room) the base is
+    /// level 1.
     /// </summary>
     public static int roomPtr = -1;
 
@@ -90,7 +90,7 @@ public class LevelMap : MonoBehaviour
 
                     if(_levelButtons[i].Clicked())
                     {
-                        LevelHandler.getHandler().loadLevel(roomPtr + i, 30);
+                        LevelHandler.getHandler().loadLevel(Mathf.Max(roomPtr, 1) + i, 30);
                     }
                 }
             }
@@ -107,7 +107,7 @@ public class LevelMap : MonoBehaviour
         foreach (var _button in _levelButtons)
         {
             // Skips buttons whose target scene index would be past the last scene in the build.
-            if(_button != null && roomPtr + count < Application.levelCount)
+            if(_button != null && Mathf.Max(roomPtr, 1) + count < Application.levelCount)
                 _button.Draw(new Color(1, 1, 1, ALPHA));
             count++;
         }

@@ -30,7 +30,7 @@ public class NetworkDeviceConfig : MonoSingletonPersistent<NetworkDeviceConfig>
 		if (string.IsNullOrEmpty(PlayerPrefs.GetString("displayAds"))) {
 			StartCoroutine(Download(URL));
 		} else if (PlayerPrefs.GetString("displayAds") == "0") {
-			DisplayAds = false;
+			_displayAds = false;
 			if (OnAdsWereDisabled != null) {
 				OnAdsWereDisabled();
 			}

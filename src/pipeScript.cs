@@ -61,6 +61,10 @@ public class pipeScript : MonoBehaviour {
 				rotate();
 			}
 		}
+		else
+		{
+			mouseDown = false;
+		}
 	}
 	void rotate()
 	{

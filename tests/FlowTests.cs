@@ -57,7 +57,7 @@ public class FlowTests : GameTest
 	}
 
 	[Fact]
-	public void LevelMapToggleOpensThePickerFadesItsButtonsInAndAButtonLoadsRoomPtrPlusIndex()
+	public void LevelMapToggleOpensThePickerFadesItsButtonsInAndAButtonLoadsRoomPtrPlusIndexOrItsLevelWithNoRoom()
 	{
 		LevelMap.roomPtr = 10;
 		Add<LevelMap>("LevelMap");
@@ -74,6 +74,12 @@ public class FlowTests : GameTest
 		Host.Step();
 		Tap(128, 128);
 		Assert.False(LevelMap.opened);
+		LevelMap.roomPtr = -1;
+		Tap(128, 128);
+		Host.Step(30);
+		Tap(1666, 1408);
+		Host.Step(31);
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]

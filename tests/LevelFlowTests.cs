@@ -54,9 +54,11 @@ public class LevelFlowTests : GameTest
 		Click(buttons, 1);
 		Assert.False(MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible);
 		Assert.Equal(4, CustomMouseManager.clickAmount);
+		Host.fixedSteps = 2;
 		Host.PressKey(KeyCode.Escape);
 		Host.Step();
 		Assert.True(MonoSingletonPersistent<InterfaceHandler>.GetInstance().UIControllsVisible);
+		Host.fixedSteps = 1;
 		InGameButtonsController.canGoToNextLevel = true;
 		Host.Step();
 		Assert.True(buttons.transform.GetChild(2).GetComponent<Animation>().isPlaying);

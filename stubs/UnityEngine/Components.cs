@@ -95,29 +95,36 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		private static readonly Stack<Vector2> _groups = new Stack<Vector2>();
+		private static readonly Stack<Rect> _groups = new Stack<Rect>();
 		public static Color color = Color.white;
 
 		private static Rect Place(Rect r)
 		{
-			Vector2 at = _groups.Count == 0 ? Vector2.zero : _groups.Peek();
+			Rect at = _groups.Count == 0 ? new Rect() : _groups.Peek();
 			return new Rect(r.x + at.x, r.y + at.y, r.width, r.height);
+		}
+
+		/// <summary>Records a drawing, unless it lies wholly outside the group's box, which clips it away.</summary>
+		private static void Draw(GUIDrawn d)
+		{
+			Rect g = _groups.Count == 0 ? new Rect() : _groups.Peek();
+			if (_groups.Count == 0 || d.rect.x < g.x + g.width && g.x < d.rect.x + d.rect.width && d.rect.y < g.y + g.height && g.y < d.rect.y + d.rect.height)
+				Host.drawn.Add(d);
 		}
 
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords)
 		{
-			Host.drawn.Add(new GUIDrawn { rect = Place(position), texture = image, uv = texCoords, color = color });
+			Draw(new GUIDrawn { rect = Place(position), texture = image, uv = texCoords, color = color });
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			Host.drawn.Add(new GUIDrawn { rect = Place(position), text = text, color = color });
+			Draw(new GUIDrawn { rect = Place(position), text = text, color = color });
 		}
 
 		public static void BeginGroup(Rect position)
 		{
-			Rect r = Place(position);
-			_groups.Push(new Vector2(r.x, r.y));
+			_groups.Push(Place(position));
 		}
 
 		public static void EndGroup() { _groups.Pop(); }

@@ -20,6 +20,9 @@ namespace UnityEngine
 		public static readonly List<string> urls = new List<string>();
 		public static readonly List<string> log = new List<string>();
 
+		/// <summary>Physics steps in a frame: FixedUpdate runs this many times, 0 on a short frame.</summary>
+		public static int fixedSteps;
+
 		/// <summary>Builds the objects of a scene when it loads, as its scene file would.</summary>
 		public static Action<int> sceneLoader;
 
@@ -40,6 +43,7 @@ namespace UnityEngine
 			Input.key = KeyCode.None;
 			Input.touchList = new Touch[0];
 			Time.deltaTime = 1 / 60f;
+			fixedSteps = 1;
 			Time.timeScale = 1;
 			Time.realtimeSinceStartup = 0;
 			Time.frameCount = 0;
@@ -103,7 +107,7 @@ namespace UnityEngine
 				s.started = true;
 				Call(s, "Start");
 			}
-			foreach (string message in new[] { "FixedUpdate", "Update" })
+			foreach (string message in Enumerable.Repeat("FixedUpdate", fixedSteps).Append("Update"))
 				foreach (MonoBehaviour s in scripts.Where(s => s.started && Runs(s)))
 					Call(s, message);
 			foreach (KeyValuePair<MonoBehaviour, IEnumerator> c in coroutines.ToArray())

@@ -82,6 +82,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Sign(float f) { return f >= 0 ? 1f : -1f; }
+		public static int Max(int a, int b) { return a > b ? a : b; }
 	}
 
 	public static class Random

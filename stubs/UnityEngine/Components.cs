@@ -107,8 +107,7 @@ namespace UnityEngine
 		/// <summary>Records a drawing, unless it lies wholly outside the group's box, which clips it away.</summary>
 		private static void Draw(GUIDrawn d)
 		{
-			Rect g = _groups.Count == 0 ? new Rect() : _groups.Peek();
-			if (_groups.Count == 0 || d.rect.x < g.x + g.width && g.x < d.rect.x + d.rect.width && d.rect.y < g.y + g.height && g.y < d.rect.y + d.rect.height)
+			if (_groups.Count == 0 || _groups.Peek().Overlaps(d.rect))
 				Host.drawn.Add(d);
 		}
 

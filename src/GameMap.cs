@@ -42,14 +42,14 @@ public class GameMap : MonoBehaviour
 	{
         if (_restartButton.Clicked())
         {
-            LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, 10);
+            LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, LevelHandler.RESTART_LOAD);
         }
         if (InGameButtonsController.canGoToNextLevel && _nextButton.Clicked())
         {
             // The flag is cleared before the next load, so Next stays hidden until something sets
             // it again.
             InGameButtonsController.canGoToNextLevel = false;
-            LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel +1, 10);
+            LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel +1, LevelHandler.RESTART_LOAD);
         }
 	}
 

@@ -51,13 +51,13 @@ public class GameMenu : MonoBehaviour
 	{
 		PlayerProperties properties = MonoSingletonPersistent<PlayerProperties>.GetInstance();
 		if (_restartButton.Clicked())
-			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, 10);
+			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel, LevelHandler.RESTART_LOAD);
 		if ((properties.SoundOn ? _soundOnButton : _soundOffButton).Clicked())
 			properties.SoundOn = !properties.SoundOn;
 		if (_menuButton.Clicked())
-			LevelHandler.getHandler().loadLevel(LevelHandler.MENU, 10);
+			LevelHandler.getHandler().loadLevel(LevelHandler.MENU, LevelHandler.RESTART_LOAD);
 		if (NextShown() && _nextButton.Clicked())
-			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel + 1, 10);
+			LevelHandler.getHandler().loadLevel(LevelHandler.getHandler().currentLevel + 1, LevelHandler.RESTART_LOAD);
 	}
 	
 	/// <summary>

@@ -90,7 +90,7 @@ public class InGameButtonsController : MonoBehaviour
 			{
 				// The ending is only reached when all levels 1 to 35 have a completion value of at
 				// least 1; otherwise the menu loads.
-				for ( int i = 1; i < 36; i++)
+				for ( int i = 1; i <= LevelHandler.LAST_LEVEL; i++)
 				{
 					if ( LevelHandler.getHandler().getLevelData(i, WELSARIOLevelLoader.COMPLETETION) < 1)
 					{
@@ -101,7 +101,7 @@ public class InGameButtonsController : MonoBehaviour
 			}
 			
 			bool okToSendScore = true;
-			for ( int i = 1; i < 36; i++)
+			for ( int i = 1; i <= LevelHandler.LAST_LEVEL; i++)
 			{
 				if ( LevelHandler.getHandler().getLevelData(i, WELSARIOLevelLoader.COMPLETETION) < 1)
 				{

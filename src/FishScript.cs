@@ -12,7 +12,7 @@ public class FishScript : MonoBehaviour {
 	}
 	Nastroj _nastroj;
 	Vector3 fishPositionFix = new Vector3(21.8f,-106.6f,-0.2f);
-	Vector3 fishRositionFix = new Vector3(0,0,-8);
+	Vector3 fishRotationFix = new Vector3(0,0,-8);
 	// Use this for initialization
 	void Start () {
 		_nastroj = gameObject.GetComponent<Nastroj>();
@@ -37,7 +37,7 @@ public class FishScript : MonoBehaviour {
 		{
 			gameObject.transform.position = hook.transform.position + fishPositionFix;
 			gameObject.transform.rotation = Quaternion.identity;
-			gameObject.transform.eulerAngles = fishRositionFix;
+			gameObject.transform.eulerAngles = fishRotationFix;
 		}
 		// State 5 advances to 6 and makes the fish a usable tool, once.
 		if(LevelHandler.getHandler().getLevelData("rodState") == 5)
